@@ -1,0 +1,28 @@
+namespace Contract.Common
+{
+    public class Device
+    {
+        public string Name { get; set; }
+    }
+
+    public class Profile
+    {
+        public string Name { get; set; }
+    }
+
+    public class ButtonGroup
+    {
+    }
+
+    public class GamingModeModel
+    {
+    }
+
+    public class LightingModel
+    {
+    }
+
+    public class BrightnessModel
+    {
+    }
+}

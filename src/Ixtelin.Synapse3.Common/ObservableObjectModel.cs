@@ -1,0 +1,31 @@
+using System.ComponentModel;
+
+namespace Ixtelin.Synapse3.Common
+{
+    public class ObservableObjectModel : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void OnPropertyChanged(string propertyName, object oldValue, object newValue)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedExtendedEventArgs(propertyName, oldValue, newValue));
+        }
+    }
+
+    public class PropertyChangedExtendedEventArgs : PropertyChangedEventArgs
+    {
+        #region constructor
+        public PropertyChangedExtendedEventArgs(string propertyName, object oldValue, object newValue) : base(propertyName)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+        #endregion constructor
+
+        #region properties
+        public object OldValue { get; }
+
+        public object NewValue { get; }
+        #endregion properties
+    }
+}

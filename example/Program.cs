@@ -22,6 +22,10 @@ cynosaPro.SelectedProfile = gaming;
 cynosaPro.IsButtonListVisible = true;
 cynosaPro.IsButtonListVisible = true; // the same value again: no event
 Console.WriteLine("Profiles: " + cynosaPro.GetProfileList.Count + ", selected: " + cynosaPro.SelectedProfile.ProfileNameLocal);
+foreach (var buttonGroup in cynosaPro.SelectedProfile.GetSetButtonGroup)
+{
+    Console.WriteLine("Button assignment group: " + buttonGroup.Name);
+}
 
 static string Show(object value)
 {

@@ -12,6 +12,7 @@ namespace Contract.Common
 
     public class ButtonGroup
     {
+        public string Name { get; set; }
     }
 
     public class GamingModeModel

@@ -162,7 +162,7 @@ namespace Ixtelin.Synapse3.Model
             brightnessModel = new BrightnessModel();
             try
             {
-                var strCurrentDirectory = Path.GetFullPath(Path.Combine(Assembly.GetExecutingAssembly().Location, @"..\..\")).TrimEnd('\\');
+                var strCurrentDirectory = Path.GetFullPath(Path.Combine(Assembly.GetExecutingAssembly().Location, @"../../")).TrimEnd('\\');
                 using (var streamReader = new StreamReader(strCurrentDirectory + @"/ButtonAssignmentList_CynosaPro.txt"))
                 {
                     string strJson = streamReader.ReadToEnd();

@@ -37,5 +37,20 @@ namespace Ixtelin.Synapse3.Model.Tests
             Assert.Equal("Cynosa Pro", change.OldValue);
             Assert.Equal("Cynosa Chroma", change.NewValue);
         }
+
+        [Fact]
+        public void NewDeviceProfileGivesItsNameToTheLocalNameAndTellsListeners()
+        {
+            var profile = new CynosaProProfile { DeviceProfile = new Profile { Name = "Office" } };
+            var events = new List<PropertyChangedExtendedEventArgs>();
+            profile.PropertyChanged += (sender, e) => events.Add((PropertyChangedExtendedEventArgs)e);
+
+            profile.DeviceProfile = new Profile { Name = "Gaming" };
+
+            Assert.Equal("Gaming", profile.ProfileNameLocal);
+            Assert.Equal(new[] { "ProfileNameLocal", "DeviceProfile" }, events.ConvertAll(change => change.PropertyName));
+            Assert.Equal("Office", events[0].OldValue);
+            Assert.Equal("Gaming", events[0].NewValue);
+        }
     }
 }

@@ -227,8 +227,8 @@ namespace Ixtelin.Synapse3.Model
                 if (objProfile != value)
                 {
                     var oldValue = objProfile;
-                    profileNameLocal = objProfile.Name;
                     objProfile = value;
+                    ProfileNameLocal = objProfile.Name;
                     OnPropertyChanged("DeviceProfile", oldValue, value);
                 }
             }
